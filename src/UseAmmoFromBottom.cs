@@ -4,7 +4,7 @@ using System.Collections.Generic;
 [HarmonyPatch]
 public class UseAmmoFromBottom : IModApi {
     public void InitMod(Mod _modInstance) {
-        Harmony.CreateAndPatchAll(System.Reflection.Assembly.GetExecutingAssembly());
+        new Harmony("UseAmmoFromBottom").PatchAll(System.Reflection.Assembly.GetExecutingAssembly());
     }
     [HarmonyPatch(typeof(Bag), "DecItem")]
     [HarmonyPrefix]
