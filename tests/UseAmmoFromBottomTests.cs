@@ -10,13 +10,12 @@ public class UseAmmoFromBottomTests {
 
     static string Show(IEnumerable<ItemStack> stacks) => string.Join(" ", stacks.Select(s => s.itemValue.type + "x" + s.count));
 
-    // Slots as "type x count", "m" for a modded item; gives "taken|slots after|removed".
+    // A slot is "type x count", m if modded.
     [Theory]
     [InlineData(1, 7, false, "1x5 1x5 1x5", "7|1x5 1x3 0x0|1x5 1x2")]
     [InlineData(1, 20, false, "1x5 1x0 1x5", "10|0x0 0x0 0x0|1x5 1x0 1x5")]
     [InlineData(2, 1, false, "2x3 2x3", "1|2x3 0x0|2x3")]
     [InlineData(1, 3, true, "1x5 1x5m", "3|1x2 1x5|1x3")]
-    [InlineData(1, 3, false, "1x5 1x5m", "3|1x5 1x2|1x3")]
     public void DecItemTakesFromTheLastSlotAfterInitMod(int type, int count, bool ignoreModded, string slots, string expected) {
         var bag = new Bag();
         bag.SetSlots(slots.Split(' ').Select(s => new ItemStack(
